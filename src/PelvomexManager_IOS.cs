@@ -17,7 +17,7 @@ namespace Pelvomex
         public static extern void _startEvent(int feedback_player, int feedback_id, float feedback_strength);
 
         //trigger a haptic.
-        [DllImport("__Internal", EntryPoint = "_startEvent")]
+        [DllImport("__Internal", EntryPoint = "_startEventAxis")]
         public static extern void _startEvent(int feedback_player, int feedback_id, float[] feedback_axis, float feedback_strength);
 
         //set speed
@@ -25,11 +25,11 @@ namespace Pelvomex
         public static extern void _setSpeed(int feedback_player, float feedback_speed, float feedback_gspeed);
 
         /// <summary>
-        /// This shares its native entry point with the float overload above. Each array goes across
+        /// Its native entry point is its own, apart from the float overload above. Each array goes across
         /// as a pointer to its first element with no length, so the native side decides how many
         /// elements it reads.
         /// </summary>
-        [DllImport("__Internal", EntryPoint = "_setSpeed")]
+        [DllImport("__Internal", EntryPoint = "_setSpeeds")]
         public static extern void _setSpeed(int feedback_player, float[] feedback_speed, float[] feedback_gspeed);
 
         //stop motor.
